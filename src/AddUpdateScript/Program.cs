@@ -37,6 +37,10 @@ namespace AddUpdateScript
         /// </summary>
         static void Main(string[] args)
         {
+            // The first argument, when one is given, points the program at another server.
+            if (args.Length > 0)
+                CONNECTION_STRING = args[0];
+
             try
             {
                 // Only warnings and errors reach the console; the progress lines below go through
