@@ -44,8 +44,6 @@ namespace Fensanix.Foundation.Data.Sbo
             return values.ConnectionString;
         }
 
-        public override string ToString() => ToString(false);
-
         private string Get([CallerMemberName] string key = null) => m_values.TryGetValue(key, out object value) ? (string)value : null;
 
         private void Set(string value, [CallerMemberName] string key = null) => m_values[key] = value;

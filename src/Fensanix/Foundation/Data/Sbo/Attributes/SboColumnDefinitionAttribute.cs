@@ -5,7 +5,7 @@ namespace Fensanix.Foundation.Data.Sbo.Attributes
 {
     /// <summary>
     /// The column behind a business object's property. With a field type it is a user field that
-    /// the ERP adds to the table.
+    /// the ERP adds to the table. SboBOColumnConverterType is a TypeConverter to the column's value.
     /// </summary>
     [AttributeUsage(AttributeTargets.Property)]
     public class SboColumnDefinitionAttribute : Attribute
@@ -31,9 +31,6 @@ namespace Fensanix.Foundation.Data.Sbo.Attributes
         public SboFieldSubType SubType { get; }
         public bool CanBeNull { get; set; }
 
-        /// <summary>
-        /// A TypeConverter between the property's value and the column's.
-        /// </summary>
         public Type SboBOColumnConverterType { get; set; }
     }
 }

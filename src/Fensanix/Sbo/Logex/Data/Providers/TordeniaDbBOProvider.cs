@@ -11,7 +11,7 @@ namespace Fensanix.Sbo.Logex.Data.Providers
     /// <summary>
     /// Reads, adds and updates business objects of the extra database by a key column: the
     /// [SboColumnDefinition] properties of the [SboTableDefinition] class are the columns, through
-    /// the column's converter where one is set.
+    /// the column's converter where one is set. A new TordeniaDataInternalKey gets the next free key.
     /// </summary>
     public class TordeniaDbBOProvider<T> where T : new()
     {
@@ -33,9 +33,6 @@ namespace Fensanix.Sbo.Logex.Data.Providers
 
         public T GetNewBO() => new T();
 
-        /// <summary>
-        /// Adds the object; a new TordeniaDataInternalKey gets the next free internal key.
-        /// </summary>
         public void AddBO(T bo)
         {
             if (bo is TordeniaDataInternalKey keyed && keyed.InternalKey == 0)

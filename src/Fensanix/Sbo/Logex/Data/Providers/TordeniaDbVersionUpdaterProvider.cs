@@ -21,9 +21,6 @@ namespace Fensanix.Sbo.Logex.Data.Providers
             m_conn = conn;
         }
 
-        /// <summary>
-        /// The user table of [SboTableDefinition], then its user fields.
-        /// </summary>
         public void AddUpdateUserDefinedTable(Type type)
         {
             SboTableDefinitionAttribute tableDef = type.GetCustomAttribute<SboTableDefinitionAttribute>(true);
@@ -38,10 +35,6 @@ namespace Fensanix.Sbo.Logex.Data.Providers
             new SboUserFieldMDProvider(m_conn).AddUpdateUserFields(type);
         }
 
-        /// <summary>
-        /// The user-defined object of [SboUserDefinedObject] on the table of [SboTableDefinition], with
-        /// the [SboUserDefinedObjectField] properties among its form columns.
-        /// </summary>
         public void AddUpdateUserDefinedObject(Type type)
         {
             SboUserDefinedObjectAttribute objectDef = type.GetCustomAttribute<SboUserDefinedObjectAttribute>(true);

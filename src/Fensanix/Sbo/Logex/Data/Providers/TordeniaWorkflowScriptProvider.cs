@@ -9,9 +9,6 @@ using Microsoft.CodeAnalysis.Emit;
 
 namespace Fensanix.Sbo.Logex.Data.Providers
 {
-    /// <summary>
-    /// The workflow scripts, found by their internal key.
-    /// </summary>
     public class TordeniaWorkflowScriptProvider : TordeniaDbBOProvider<TordeniaWorkflowScript>
     {
         public TordeniaWorkflowScriptProvider(TordeniaDbConnection conn)
