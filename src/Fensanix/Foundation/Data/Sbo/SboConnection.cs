@@ -48,7 +48,7 @@ namespace Fensanix.Foundation.Data.Sbo
             }
         }
 
-        public void CheckResult(int result, string action)
+        internal void CheckResult(int result, string action)
         {
             if (result == 0)
                 return;

@@ -12,7 +12,7 @@ namespace Fensanix.Sbo.Logex.Data.Providers
             DbTool = new DbTool(this);
         }
 
-        public DbConnection Connection { get; }
+        private DbConnection Connection { get; }
 
         public DbTool DbTool { get; }
 
