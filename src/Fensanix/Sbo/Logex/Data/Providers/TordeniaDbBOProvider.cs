@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using Fensanix.Foundation.Data.Sbo.Attributes;
 using Fensanix.Foundation.Data.Sbo.BusinessObjects;
+using Fensanix.Foundation.Data.Sbo.BusinessObjects.Definitions.Tables;
 
 namespace Fensanix.Sbo.Logex.Data.Providers
 {
@@ -37,7 +38,7 @@ namespace Fensanix.Sbo.Logex.Data.Providers
         {
             if (bo is TordeniaDataInternalKey keyed && keyed.InternalKey == 0)
             {
-                using (DbCommand cmd = m_conn.CreateCommand($"SELECT COALESCE(MAX(\"InternalKey\"), 0) + 1 FROM {m_table}"))
+                using (DbCommand cmd = m_conn.CreateCommand($"SELECT COALESCE(MAX(\"{TordeniaDataInternalKeyColumnsV2Table.Columns.InternalKey.NAME}\"), 0) + 1 FROM {m_table}"))
                     keyed.InternalKey = Convert.ToInt32(cmd.ExecuteScalar());
             }
             Execute($"INSERT INTO {m_table} ({string.Join(", ", m_columns.Select(c => c.Name))}) VALUES ({string.Join(", ", m_columns.Select((c, i) => "@p" + i))})", bo);

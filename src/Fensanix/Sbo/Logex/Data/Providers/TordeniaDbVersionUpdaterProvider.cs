@@ -24,9 +24,10 @@ namespace Fensanix.Sbo.Logex.Data.Providers
         public void AddUpdateUserDefinedTable(Type type)
         {
             SboTableDefinitionAttribute tableDef = type.GetCustomAttribute<SboTableDefinitionAttribute>(true);
+            string tableName = tableDef.Name.TrimStart('@');
             UserTablesMD table = (UserTablesMD)m_conn.Company.GetBusinessObject(BoObjectTypes.oUserTables);
-            bool exists = table.GetByKey(tableDef.Name.TrimStart('@'));
-            table.TableName = tableDef.Name.TrimStart('@');
+            bool exists = table.GetByKey(tableName);
+            table.TableName = tableName;
             table.TableDescription = tableDef.Description;
             // SboUserTableType lists its members in the DI API's order.
             table.TableType = (BoUTBTableType)tableDef.TableType;
@@ -39,9 +40,10 @@ namespace Fensanix.Sbo.Logex.Data.Providers
         {
             SboUserDefinedObjectAttribute objectDef = type.GetCustomAttribute<SboUserDefinedObjectAttribute>(true);
             SboTableDefinitionAttribute tableDef = type.GetCustomAttribute<SboTableDefinitionAttribute>(true);
+            string code = objectDef.Name.TrimStart('@');
             UserObjectsMD udo = (UserObjectsMD)m_conn.Company.GetBusinessObject(BoObjectTypes.oUserObjectsMD);
-            bool exists = udo.GetByKey(objectDef.Name.TrimStart('@'));
-            udo.Code = objectDef.Name.TrimStart('@');
+            bool exists = udo.GetByKey(code);
+            udo.Code = code;
             udo.Name = objectDef.Description;
             udo.TableName = tableDef.Name.TrimStart('@');
             udo.ObjectType = (BoUDOObjType)tableDef.TableType;
