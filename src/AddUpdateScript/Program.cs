@@ -162,25 +162,25 @@ namespace AddUpdateScript
             TordeniaWorkflowProvider tordeniaWorkflowProvider = new TordeniaWorkflowProvider(sqlConn);
             Fensanix.Sbo.Logex.Data.BusinessObjects.TordeniaWorkflow workflowData = tordeniaWorkflowProvider.GetWorkflowByName(name);
 
-            TordeniaWorkflowScriptProvider tordeniaWorkflowProviderScript = new TordeniaWorkflowScriptProvider(sqlConn);
+            TordeniaWorkflowScriptProvider tordeniaWorkflowScriptProvider = new TordeniaWorkflowScriptProvider(sqlConn);
             Fensanix.Sbo.Logex.Data.BusinessObjects.TordeniaWorkflowScript workflow = null;
             if (workflowData == null)
             {
-                workflow = tordeniaWorkflowProviderScript.GetNewBO();
+                workflow = tordeniaWorkflowScriptProvider.GetNewBO();
                 workflow.Name = name;
                 // The script is added first so it has a record before its source is set and
                 // compiled.
-                tordeniaWorkflowProviderScript.AddBO(workflow);
+                tordeniaWorkflowScriptProvider.AddBO(workflow);
             }
             else if (workflowData.ObjType == "TORDENIA_WFSC")
             {
-                workflow = tordeniaWorkflowProviderScript.GetBO(workflowData.InternalKey);
+                workflow = tordeniaWorkflowScriptProvider.GetBO(workflowData.InternalKey);
             }
 
             if (workflow != null)
             {
                 workflow.ExecutionType = executionType;
-                tordeniaWorkflowProviderScript.UpdateSourceFromFileAndCompile(workflow, sourceFilePath, sqlConn);
+                tordeniaWorkflowScriptProvider.UpdateSourceFromFileAndCompile(workflow, sourceFilePath, sqlConn);
             }
         }
 
