@@ -190,8 +190,7 @@ namespace AddUpdateScript
         /// </summary>
         private static void RunTableSqlScript(string tableScript, TordeniaDbConnection conn)
         {
-            Assembly a = Assembly.GetAssembly(typeof(SboCommands));
-            string query = ResourceHelper.ReadResourceContentAsString(a, $"{typeof(SboCommands).Namespace}.Scripts.Tables.{tableScript}");
+            string query = ResourceHelper.ReadResourceContentAsString(Assembly.GetAssembly(typeof(SboCommands)), $"{typeof(SboCommands).Namespace}.Scripts.Tables.{tableScript}");
             SboRecordsetHelper.RunSqlScript(s_log, query, conn);
         }
 
@@ -216,8 +215,7 @@ namespace AddUpdateScript
         /// </summary>
         private static void RunStoredProcedureSqlScript(string spScript, TordeniaDbConnection conn)
         {
-            Assembly a = Assembly.GetAssembly(typeof(SboCommands));
-            string query = ResourceHelper.ReadResourceContentAsString(a, $"{typeof(SboCommands).Namespace}.Scripts.StoredProcedures.{spScript}");
+            string query = ResourceHelper.ReadResourceContentAsString(Assembly.GetAssembly(typeof(SboCommands)), $"{typeof(SboCommands).Namespace}.Scripts.StoredProcedures.{spScript}");
             SboRecordsetHelper.RunSqlScript(s_log, query, conn);
         }
     }
